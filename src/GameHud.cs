@@ -115,13 +115,15 @@ public class GameHud : MonoBehaviour
 		col.a = nalfa;
 		b_rr.color = col;
 
-			// Rotation is 40 degrees per second, scaled by frame time, and needs control.cachobj
-			// to be set. A null cachobj throws here.
+			// Rotation is 40 degrees per second, scaled by frame time, and turns only an object
+			// that control has picked.
+			if(GetComponent<control>().cachobj != null){
 			float zed = GetComponent<control>().cachobj.transform.localEulerAngles.z;
 			zed = zed -Time.deltaTime*40;
 			Vector3 vec = GetComponent<control>().cachobj.transform.localEulerAngles;
 			vec.z = zed;
 			GetComponent<control>().cachobj.transform.localEulerAngles = vec;
+			}
 		
 		ControlState = 1;
 		ControlSubState = 0;
@@ -135,11 +137,13 @@ public class GameHud : MonoBehaviour
 		col.a = nalfa;
 		b_rl.color = col;
 
+			if(GetComponent<control>().cachobj != null){
 			float zed = GetComponent<control>().cachobj.transform.localEulerAngles.z;
 			zed = zed + Time.deltaTime*40;
 			Vector3 vec = GetComponent<control>().cachobj.transform.localEulerAngles;
 			vec.z = zed;
 			GetComponent<control>().cachobj.transform.localEulerAngles = vec;
+			}
 		
 		ControlState = 1;
 		ControlSubState = 0;

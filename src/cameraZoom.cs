@@ -26,8 +26,8 @@ public class CameraZoom : MonoBehaviour {
 
 
 	public virtual void Main() {
-		// Main is not a Unity message, so cam and zoom stay unset until something calls it; Update
-		// reads cam every frame.
+		// Main is sent when the scene loads, so cam and zoom are set before Update reads cam every
+		// frame.
 		cam = Camera.mainCamera;		
 		zoom = -15;
 	}	

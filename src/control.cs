@@ -187,7 +187,7 @@ public class control : MonoBehaviour {
 
 		// Drop the object
 		if( cach == 9 ) {
-			( ( OnObject ) cachobj.GetComponent ( typeof ( OnObject ) ) ).cach = 0 ;
+			if( cachobj != null ) ( ( OnObject ) cachobj.GetComponent ( typeof ( OnObject ) ) ).cach = 0 ;
 			// cach is 9 only when set from outside this class; dropping sets OnObject.cach to 0,
 			// and its next Update restores the object and disables itself.
 			cach = 0 ;
