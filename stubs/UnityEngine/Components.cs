@@ -134,9 +134,10 @@ namespace UnityEngine
                 var velocity = body.velocity;
                 if (solid && body.useGravity) velocity.y -= 9.81f * dt;
                 body.transform.position = body.transform.position + velocity * dt;
-                foreach (var other in colliders)
+                // Only a body with a solid collider of its own is pushed out of others.
+                foreach (var other in own != null && solid ? colliders : new List<Collider>())
                 {
-                    if (own == null || !solid || other == own || other.isTrigger || !own.Overlaps(other)) continue;
+                    if (other == own || other.isTrigger || !own.Overlaps(other)) continue;
                     // Out along the axis of least overlap; the speed along it stops.
                     int axis = Enumerable.Range(0, 3).OrderBy(a => own.Overlap(other, a)).First();
                     var position = body.transform.position;
