@@ -83,9 +83,12 @@ public static class Layout
         Gui("b_zoom1", 0, 0.8f);
         Gui("b_zoom2", 0.12f, 0.8f);
         Gui("b_opt", 0.6f, 0.85f);
-        SetAlpha(Gui("bpx", 0, 0), 0);
-        // The pause menu stands off screen at x 1 until the HUD moves it to 0.
+        // The pause menu stands off screen at x 1 until the HUD moves it to 0; its dim layer bpx
+        // comes in and goes with it.
         var pauseMenu = Place("opt_menu", 1, 0);
+        var dim = Gui("bpx", 1, 0);
+        SetAlpha(dim, 0);
+        dim.transform.parent = pauseMenu.transform;
         Gui("return", 1.3f, 0.62f).transform.parent = pauseMenu.transform;
         Gui("restart", 1.3f, 0.45f).transform.parent = pauseMenu.transform;
         Gui("main_menus", 1.3f, 0.28f).transform.parent = pauseMenu.transform;

@@ -101,9 +101,11 @@ public class LevelTests
         Play.Run("tap b_opt", "wait 1");
         Assert.Equal(0, Play.Pos("opt_menu").x);
         Assert.Equal(1, Play.Alpha(button));
+        Assert.Equal(0.43f, Play.Alpha("bpx"));
+        Assert.Equal(0, Play.Pos("bpx").x);
         Play.Lines.Clear();
         Play.Run("tap " + button);
-        if (line == null) Assert.Equal(1, Play.Pos("opt_menu").x);
+        if (line == null) Assert.Equal(1, Play.Pos("bpx").x);
         else Assert.Contains(line, Play.Lines);
     }
 
