@@ -119,7 +119,7 @@ public class GameHud : MonoBehaviour
 			// that control has picked.
 			if(GetComponent<control>().cachobj != null){
 			float zed = GetComponent<control>().cachobj.transform.localEulerAngles.z;
-			zed = zed -Time.deltaTime*40;
+			if(Event.current.type == EventType.Repaint) zed = zed -Time.deltaTime*40;
 			Vector3 vec = GetComponent<control>().cachobj.transform.localEulerAngles;
 			vec.z = zed;
 			GetComponent<control>().cachobj.transform.localEulerAngles = vec;
@@ -139,7 +139,7 @@ public class GameHud : MonoBehaviour
 
 			if(GetComponent<control>().cachobj != null){
 			float zed = GetComponent<control>().cachobj.transform.localEulerAngles.z;
-			zed = zed + Time.deltaTime*40;
+			if(Event.current.type == EventType.Repaint) zed = zed + Time.deltaTime*40;
 			Vector3 vec = GetComponent<control>().cachobj.transform.localEulerAngles;
 			vec.z = zed;
 			GetComponent<control>().cachobj.transform.localEulerAngles = vec;
@@ -160,7 +160,7 @@ public class GameHud : MonoBehaviour
 	// Zoom moves 3 units per second. The camera z position is kept equal to CameraZoom.zoom, so
 	// both must change together.
 	float zed = Camera.mainCamera.GetComponent<CameraZoom>().zoom;
-	zed = zed - Time.deltaTime*3;
+	if(Event.current.type == EventType.Repaint) zed = zed - Time.deltaTime*3;
 	Camera.mainCamera.GetComponent<CameraZoom>().zoom = zed;
 	Vector3 vec = Camera.mainCamera.transform.position;
 			vec.z = zed;
@@ -179,7 +179,7 @@ public class GameHud : MonoBehaviour
 		b_zoom2.color = col;
 		
 	float zed = Camera.mainCamera.GetComponent<CameraZoom>().zoom;
-	zed = zed+Time.deltaTime*3;
+	if(Event.current.type == EventType.Repaint) zed = zed+Time.deltaTime*3;
 	Camera.mainCamera.GetComponent<CameraZoom>().zoom = zed;
 	Vector3 vec = Camera.mainCamera.transform.position;
 			vec.z = zed;
@@ -352,7 +352,8 @@ public class GameHud : MonoBehaviour
 		opt_menu.transform.position = vec;
 		
 		//Наплыв прозрачности
-		float opakov = bpx.color.a + 0.5f * Time.deltaTime;
+		float opakov = bpx.color.a;
+		if(Event.current.type == EventType.Repaint) opakov = opakov + 0.5f * Time.deltaTime;
 		Color col2 = bpx.color;
 		col2.a = opakov;
 		bpx.color = col2;

@@ -98,7 +98,10 @@ public class LevelTests
     public void The_pause_menu_comes_in_and_its_buttons_do_what_they_say(string button, string line)
     {
         Play.Start(2);
-        Play.Run("tap b_opt", "wait 1");
+        // The dim layer fades in at 0.5 a second.
+        Play.Run("tap b_opt", "wait 0.5");
+        Assert.Equal(0.27f, Play.Alpha("bpx"), 2);
+        Play.Run("wait 0.5");
         Assert.Equal(0, Play.Pos("opt_menu").x);
         Assert.Equal(1, Play.Alpha(button));
         Assert.Equal(0.43f, Play.Alpha("bpx"));

@@ -82,9 +82,13 @@ namespace UnityEngine
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
-            foreach (var message in new[] { "OnGUI", "Update" })
+            // OnGUI is sent once for each GUI event of the frame, as Unity does, and then Update.
+            foreach (var (message, type) in new[] { ("OnGUI", EventType.Layout), ("OnGUI", EventType.Repaint), ("Update", EventType.Repaint) })
+            {
+                Event.current.type = type;
                 foreach (var behaviour in behaviours)
                     if (behaviour.enabled && behaviour.started) Send(behaviour, message);
+            }
             Physics.Step(Time.deltaTime);
             if (pending != null) Load(pending.Value);
         }

@@ -13,6 +13,16 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
     }
 
+    // The GUI event that OnGUI is sent for; each frame has a Layout event and then a Repaint event.
+    public class Event
+    {
+        public static Event current { get; } = new Event();
+
+        public EventType type { get; internal set; }
+    }
+
+    public enum EventType { Layout, Repaint }
+
     public static class Application
     {
         public static int loadedLevel { get; internal set; }
