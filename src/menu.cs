@@ -46,69 +46,13 @@ public partial class menu : MonoBehaviour
 
     public override void Update()
     {
-        int _i_1 = 1;
-        int _i_2 = 1;
-        int _i_3 = 1;
-        int _i_4 = 1;
-        int _i_5 = 1;
-        int _i_6 = 0;
-        int _i_7 = 0;
-        int _i_8 = 0;
-        int _i_9 = 0;
-        int _i_10 = 0;
-        int _i_11 = 0;
-        int _i_12 = 1;
-        int _i_13 = 1;
-        // Background blue rises 0.07 per second from the 0.3 set in Main, reaching 1.0 after 10 s.
-        float _f_1 = (back.color.b + (Time.deltaTime * (float)0.07));
-        Color _color_x_1;
-        float _f_3;
-        Color _color_x_4;
-        Color _color_x_5;
-        float _f_4;
-        Color _color_x_7;
-        float _f_5;
-        Color _color_x_9;
-        float _f_6;
-        Color _color_x_11;
-        float _f_7;
-        Color _color_x_13;
-        float _f_8;
-        Color _color_x_15;
-        float _f_9;
-        Color _color_x_17;
-        float _f_10;
-        Color _color_x_19;
-        float _f_11;
-        Color _color_x_21;
-        float _f_12;
-        Color _color_x_23;
-        Color _color_x_24;
-        float _f_13;
-        Color _color_x_25;
-        Color _color_x_26;
-        float _f_14;
-        Color _color_x_27;
-        Color _color_x_28;
-        float _f_15;
-        Color _color_x_29;
-        Color _color_x_30;
-        float _f_16;
-        Color _color_x_31;
-        Color _color_x_32;
-        float _f_17;
-        Color _color_x_33;
-        Color _color_x_34;
-        float _f_18;
-        float _f_19;
-        float _f_20;
-        float _f_21;
-        float _f_22;
+        Color color;
     
-        _color_x_1 = back.color;
-        _color_x_1.b = _f_1;
+        // Background blue rises 0.07 per second from the 0.3 set in Main, reaching 1.0 after 10 s.
+        color = back.color;
+        color.b = back.color.b + Time.deltaTime * 0.07f;
         
-        back.color = _color_x_1;
+        back.color = color;
         
         // GetInt returns 0 for a missing key, so these defaults are written only on the first run.
         // 1.1 lies inside the upgrade sliders' range of 1 to 1.15.
@@ -124,36 +68,26 @@ public partial class menu : MonoBehaviour
         
         // All buttons return to full alpha each frame, so the 0.3 press highlight shows only while
         // the button is held.
-        _i_1 = 1;
-        _f_4 = (float)_i_1;
-        _color_x_7 = play.color;
-        _color_x_7.a = _f_4;
+        color = play.color;
+        color.a = 1;
         
-        play.color = _color_x_7;
-        _i_2 = 1;
-        _f_6 = (float)_i_2;
-        _color_x_11 = options.color;
-        _color_x_11.a = _f_6;
+        play.color = color;
+        color = options.color;
+        color.a = 1;
         
-        options.color = _color_x_11;
-        _i_3 = 1;
-        _f_8 = (float)_i_3;
-        _color_x_15 = credits.color;
-        _color_x_15.a = _f_8;
+        options.color = color;
+        color = credits.color;
+        color.a = 1;
         
-        credits.color = _color_x_15;
-        _i_4 = 1;
-        _f_10 = (float)_i_4;
-        _color_x_19 = help.color;
-        _color_x_19.a = _f_10;
+        credits.color = color;
+        color = help.color;
+        color.a = 1;
         
-        help.color = _color_x_19;
-        _i_5 = 1;
-        _f_12 = (float)_i_5;
-        _color_x_23 = exit.color;
-        _color_x_23.a = _f_12;
+        help.color = color;
+        color = exit.color;
+        color.a = 1;
         
-        exit.color = _color_x_23;
+        exit.color = color;
         // GetMouseButton is true on every held frame, so these branches repeat while held;
         // requiring cred 0 blocks them while credits are open.
         if ((Input.GetMouseButton(0) && (cred == 0)))
@@ -163,37 +97,33 @@ public partial class menu : MonoBehaviour
                 // Play does not load directly: setting bp to 0.1 starts the fade below, which
                 // loads level select. Holding keeps resetting it to 0.1, so the fade advances only
                 // after release.
-                _f_13 = (float)0.3;
-                _color_x_25 = play.color;
-                _color_x_25.a = _f_13;
+                color = play.color;
+                color.a = 0.3f;
                 
-                play.color = _color_x_25;
-                _f_14 = (float)0.1;
-                _color_x_26 = bp.color;
-                _color_x_26.a = _f_14;
+                play.color = color;
+                color = bp.color;
+                color.a = 0.1f;
                 
-                bp.color = _color_x_26;
+                bp.color = color;
             }
             
             if (exit.HitTest(Input.mousePosition))
             {
                 audio.Play();
-                _f_15 = (float)0.3;
-                _color_x_27 = exit.color;
-                _color_x_27.a = _f_15;
+                color = exit.color;
+                color.a = 0.3f;
                 
-                exit.color = _color_x_27;
+                exit.color = color;
                 Application.Quit();
             }
             
             if (help.HitTest(Input.mousePosition))
             {
                 audio.Play();
-                _f_16 = (float)0.3;
-                _color_x_28 = help.color;
-                _color_x_28.a = _f_16;
+                color = help.color;
+                color.a = 0.3f;
                 
-                help.color = _color_x_28;
+                help.color = color;
                 // The help button opens the scene named 1.
                 Application.LoadLevel("1");
             }
@@ -201,22 +131,20 @@ public partial class menu : MonoBehaviour
             if (options.HitTest(Input.mousePosition))
             {
                 audio.Play();
-                _f_3 = (float)0.3;
-                _color_x_5 = options.color;
-                _color_x_5.a = _f_3;
+                color = options.color;
+                color.a = 0.3f;
                 
-                options.color = _color_x_5;
+                options.color = color;
                 Application.LoadLevel("upgrade");
             }
             
             if (credits.HitTest(Input.mousePosition))
             {
                 audio.Play();
-                _f_5 = (float)0.3;
-                _color_x_9 = credits.color;
-                _color_x_9.a = _f_5;
+                color = credits.color;
+                color.a = 0.3f;
                 
-                credits.color = _color_x_9;
+                credits.color = color;
                 cred = 1;
             }
         }
@@ -225,11 +153,10 @@ public partial class menu : MonoBehaviour
         if (((((Input.GetMouseButton(0) && (cred == 1)) && close.HitTest(Input.mousePosition))) && true))
         {
             audio.Play();
-            _f_17 = (float)0.3;
-            _color_x_29 = credits.color;
-            _color_x_29.a = _f_17;
+            color = credits.color;
+            color.a = 0.3f;
             
-            credits.color = _color_x_29;
+            credits.color = color;
             cred = 0;
         }
         
@@ -237,84 +164,66 @@ public partial class menu : MonoBehaviour
         if (((((Input.GetMouseButton(0) && (cred == 2)) && close.HitTest(Input.mousePosition))) && true))
         {
             audio.Play();
-            _f_18 = (float)0.3;
-            _color_x_30 = credits.color;
-            _color_x_30.a = _f_18;
+            color = credits.color;
+            color.a = 0.3f;
             
-            credits.color = _color_x_30;
+            credits.color = color;
             cred = 0;
             Application.Quit();
         }
         
         if ((cred == 0))
         {
-            _i_6 = 0;
-            _f_19 = (float)_i_6;
-            _color_x_31 = close.color;
-            _color_x_31.a = _f_19;
+            color = close.color;
+            color.a = 0;
             
-            close.color = _color_x_31;
-            _i_7 = 0;
-            _f_20 = (float)_i_7;
-            _color_x_32 = credi.color;
-            _color_x_32.a = _f_20;
+            close.color = color;
+            color = credi.color;
+            color.a = 0;
             
-            credi.color = _color_x_32;
-            _i_8 = 0;
-            _f_21 = (float)_i_8;
-            _color_x_33 = close.color;
-            _color_x_33.a = _f_21;
+            credi.color = color;
+            color = close.color;
+            color.a = 0;
             
-            close.color = _color_x_33;
-            _i_9 = 0;
-            _f_22 = (float)_i_9;
-            _color_x_34 = credi2.color;
-            _color_x_34.a = _f_22;
+            close.color = color;
+            color = credi2.color;
+            color.a = 0;
             
-            credi2.color = _color_x_34;
+            credi2.color = color;
         }
         else if ((cred == 1))
         {
-            _i_10 = 1;
-            _f_7 = (float)_i_10;
-            _color_x_13 = close.color;
-            _color_x_13.a = _f_7;
+            color = close.color;
+            color.a = 1;
             
-            close.color = _color_x_13;
-            _i_11 = 0;
+            close.color = color;
             // credi is shown half transparent at 0.49 alpha.
-            _f_9 = ((float)_i_11 + (float)0.49);
-            _color_x_17 = credi.color;
-            _color_x_17.a = _f_9;
+            color = credi.color;
+            color.a = 0.49f;
             
-            credi.color = _color_x_17;
+            credi.color = color;
         }
         
         if ((cred == 2))
         {
-            _i_12 = 1;
-            _f_11 = (float)_i_12;
-            _color_x_21 = close.color;
-            _color_x_21.a = _f_11;
+            color = close.color;
+            color.a = 1;
             
-            close.color = _color_x_21;
-            _i_13 = 1;
-            _f_13 = (float)_i_13;
-            _color_x_24 = credi2.color;
-            _color_x_24.a = _f_13;
+            close.color = color;
+            color = credi2.color;
+            color.a = 1;
             
-            credi2.color = _color_x_24;
+            credi2.color = color;
         }
         
         // Alpha 0 means no fade is running. The fade rises 0.5 per second; from 0.1 it passes 0.5
         // after 0.8 s and level select loads.
         if ((bp.color.a > 0))
         {
-            _f_3 = (bp.color.a + ((float)0.5 * Time.deltaTime));
-            _color_x_4 = bp.color;
-            _color_x_4.a = _f_3;
+            color = bp.color;
+            color.a = bp.color.a + 0.5f * Time.deltaTime;
             
-            bp.color = _color_x_4;
+            bp.color = color;
             if ((bp.color.a > 0.5f))
             {
                 Application.LoadLevel("levels");
@@ -336,17 +245,14 @@ public partial class menu : MonoBehaviour
         close = GameObject.Find("close").guiTexture;
         bp = GameObject.Find("bp").guiTexture;
         
-        int _i_1 = 0;
-        float _f_1 = (float)_i_1;
-        Color _color_x_1 = bp.color;
-        _color_x_1.a = _f_1;
+        Color color = bp.color;
+        color.a = 0;
         
-        bp.color = _color_x_1;
+        bp.color = color;
         back = GameObject.Find("back").guiTexture;
-        float _f_2 = (float)0.3;
-        Color _color_x_2 = back.color;
-        _color_x_2.b = _f_2;
+        color = back.color;
+        color.b = 0.3f;
         
-        back.color = _color_x_2;
+        back.color = color;
     }
 }
