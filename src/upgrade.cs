@@ -45,41 +45,35 @@ public partial class upgrade : MonoBehaviour
 
     public override void Update()
     {
-        float _f_1 = (float)0.35;
-        Color _color_x_1;
-        float _f_2 = (float)0.05;
-        Color _color_x_3;
-        float _f_3;
-        Color _color_x_4;
+        Color color;
         
         // Values are saved on every held frame and bp is reset to 0.05 each time, so the fade only
         // advances once the button is released.
         if ((Input.GetMouseButton(0) && main_menu.HitTest(Input.mousePosition)))
         {
             audio.Play();
-            _color_x_1 = main_menu.color;
-            _color_x_1.a = _f_1;
+            color = main_menu.color;
+            color.a = 0.35f;
             
-            main_menu.color = _color_x_1;
+            main_menu.color = color;
             PlayerPrefs.SetFloat("jump_h", JumpHeight);
             PlayerPrefs.SetFloat("jump_d", JumpDistance);
             PlayerPrefs.SetFloat("accel", Acceleration);
             PlayerPrefs.SetFloat("weight", WeightValue);
-            _color_x_3 = bp.color;
-            _color_x_3.a = _f_2;
+            color = bp.color;
+            color.a = 0.05f;
             
-            bp.color = _color_x_3;
+            bp.color = color;
         }
         
         // The fade rises 0.5 per second; from 0.05 it passes 0.5 after 0.9 s, then the menu scene
         // loads.
         if ((bp.color.a > 0))
         {
-            _f_3 = (bp.color.a + ((float)0.5 * Time.deltaTime));
-            _color_x_4 = bp.color;
-            _color_x_4.a = _f_3;
+            color = bp.color;
+            color.a = bp.color.a + 0.5f * Time.deltaTime;
             
-            bp.color = _color_x_4;
+            bp.color = color;
             if ((bp.color.a > 0.5f))
             {
                 Application.LoadLevel("menu");
@@ -97,12 +91,10 @@ public partial class upgrade : MonoBehaviour
         main_menu = GameObject.Find("main_menu").guiTexture;
         bp = GameObject.Find("bp").guiTexture;
         
-        int _i_1 = 0;
-        float _f_1 = (float)_i_1;
-        Color _color_x_1 = bp.color;
-        _color_x_1.a = _f_1;
+        Color color = bp.color;
+        color.a = 0;
         
-        bp.color = _color_x_1;
+        bp.color = color;
         // GetFloat returns 0 for missing keys; the menu seeds all four with 1.1 on the first run.
         JumpHeight = PlayerPrefs.GetFloat("jump_h");
         JumpDistance = PlayerPrefs.GetFloat("jump_d");
