@@ -13,13 +13,12 @@ public partial class ShipUP : MonoBehaviour
 
     public override void Update()
     {
-        float _f_1 = 0;
-        Vector3 _vector_x;
+        Vector3 angles;
         
         // Forces yaw to zero every frame so the ship keeps a fixed heading.
-        _vector_x = transform.eulerAngles;
-        _vector_x.y = _f_1;
-        transform.eulerAngles = _vector_x;
+        angles = transform.eulerAngles;
+        angles.y = 0;
+        transform.eulerAngles = angles;
         // t grows 10 per second, so a step happens about every 0.5 s; tb alternates a 0.1 move
         // down and a 0.1 move up, one full bob per second.
         t += (Time.deltaTime * 10);

@@ -21,33 +21,27 @@ public partial class ShipUP_Trig : MonoBehaviour
 
     public override void Update()
     {
-        float _f_1 = 0;
-        float _f_2;
-        Color _color_x_1;
+        Color color;
         
         // Fades the flash at 0.25 alpha per second; from 0.9 it is gone after 3.6 s.
-        if ((hit.color.a > _f_1))
+        if (hit.color.a > 0)
         {
-            _f_2 = (hit.color.a - ((float)0.25 * Time.deltaTime));
-            _color_x_1 = hit.color;
+            color = hit.color;
             
-            _color_x_1.a = _f_2;
-            hit.color = _color_x_1;
+            color.a = hit.color.a - 0.25f * Time.deltaTime;
+            hit.color = color;
         }
     }
 
     public override void OnTriggerEnter(Collider other)
     {
-        float _y_1 = (float)0.13;
-        float _b_1 = (float)0.13;
-        float _f_1 = (float)0.9;
-        Color _color_x_2;
+        Color color;
         
         // Matches on the collider's object name. The barrel must carry a FireOn component, which
         // is armed here and ignites from its own Update.
         if ((((UnityEngine.Object)other.gameObject.collider).name == "barrelOil"))
         {
-            other.gameObject.renderer.material.SetColor("_Color", new Color((float)0.13, _y_1, _b_1));
+            other.gameObject.renderer.material.SetColor("_Color", new Color(0.13f, 0.13f, 0.13f));
             ((FireOn)other.gameObject.GetComponent(typeof(FireOn))).FireB = true;
         }
         
@@ -56,26 +50,25 @@ public partial class ShipUP_Trig : MonoBehaviour
         {
             ((HeroController)heros.GetComponent(typeof(HeroController))).run = false;
             s3.audio.Play();
-            _color_x_2 = hit.color;
-            _color_x_2.a = _f_1;
-            hit.color = _color_x_2;
+            color = hit.color;
+            color.a = 0.9f;
+            hit.color = color;
         }
     }
 
     public override void Main()
     {
-        float _f_1 = 0;
-        Color _color_x_1;
+        Color color;
         
         // Start, Update and OnTriggerEnter all depend on these lookups; the flash starts hidden at
         // alpha 0.
         heros = GameObject.Find("hero");
         hit = GameObject.Find("hit").guiTexture;
         
-        _color_x_1 = hit.color;
+        color = hit.color;
         
-        _color_x_1.a = _f_1;
-        hit.color = _color_x_1;
+        color.a = 0;
+        hit.color = color;
         
         s3 = GameObject.Find("s3");
     }
