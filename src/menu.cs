@@ -150,7 +150,7 @@ public partial class menu : MonoBehaviour
         }
         
         // Closing credits returns to state 0, which hides close and both panels below.
-        if (((((Input.GetMouseButton(0) && (cred == 1)) && close.HitTest(Input.mousePosition))) && true))
+        if (Input.GetMouseButton(0) && cred == 1 && close.HitTest(Input.mousePosition))
         {
             audio.Play();
             color = credits.color;
@@ -161,7 +161,7 @@ public partial class menu : MonoBehaviour
         }
         
         // In state 2 the close button also quits.
-        if (((((Input.GetMouseButton(0) && (cred == 2)) && close.HitTest(Input.mousePosition))) && true))
+        if (Input.GetMouseButton(0) && cred == 2 && close.HitTest(Input.mousePosition))
         {
             audio.Play();
             color = credits.color;
